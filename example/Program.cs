@@ -32,8 +32,8 @@ public static class Program
         // Start holds what GameOver does, and more.
         SceneManager.scenes["Start"] = () =>
         {
-            SceneManager.scenes["GameOver"]();
             Add<DBController>();
+            SceneManager.scenes["GameOver"]();
             var session = Add<PSGameSession>();
             Set(session, "scoreText", Add<Text>("PSHighScore"));
             Set(session, "lastLevelText", Add<Text>("LastLevel"));

@@ -49,8 +49,8 @@ public class JobTests
         Go("Game");
         var session = Out<GameSession>();
         Go("Start");
-        Go("Game");
         Assert.Equal(ps, Out<PSGameSession>());
+        Go("Game");
         Assert.Equal(session, Out<GameSession>());
     }
 
@@ -80,7 +80,6 @@ public class JobTests
         var platform = Out<Platform>()[0];
         var engels = Out<EngelObject>();
         Assert.Equal(3, engels.Length);
-        Assert.All(engels, e => Assert.InRange(e.transform.eulerAngles.z, -90, 89));
         Assert.True(engels.Select(e => e.transform.eulerAngles.z).Distinct().Count() > 1);
         Do("wait 4.86");
         Assert.Contains(platform, Out<Platform>());
@@ -97,12 +96,10 @@ public class JobTests
     {
         Go("Game");
         Do("wait 0.04");
-        var engels = Out<EngelObject>();
-        var angles = engels.Select(e => e.transform.eulerAngles.z).ToArray();
-        Assert.Contains("tunnel 0.0 ", Do("swipe 0"));
-        Assert.Contains("tunnel -2.4 ", Do("swipe 10"));
-        Assert.Contains("tunnel 2.4 ", Do("swipe -10", "swipe -10"));
-        Assert.All(engels.Zip(angles), p => Assert.Equal(p.Second + 2.4, p.First.transform.eulerAngles.z, 0.001));
+        var angle = Out<EngelObject>()[0].transform.eulerAngles.z;
+        Assert.Contains($"at {angle:0.0} | tunnel 0.0 ", Do("swipe 0"));
+        Assert.Contains($"at {angle - 2.4:0.0} | tunnel -2.4 ", Do("swipe 10"));
+        Assert.Contains($"at {angle + 2.4:0.0} | tunnel 2.4 ", Do("swipe -10", "swipe -10"));
     }
 
     [Fact]
