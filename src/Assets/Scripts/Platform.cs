@@ -55,7 +55,7 @@ public class Platform : MonoBehaviour
         {
             float rngZ = Random.Range(5f, 150f);
             Vector3 yeniEngelPos = new Vector3(0, 0, rngZ);
-            GameObject engel=Instantiate(engelObj,yeniEngelPos,Quaternion.identity);
+            Instantiate(engelObj,yeniEngelPos,Quaternion.identity);
             engelSayisi--;
         }
     }

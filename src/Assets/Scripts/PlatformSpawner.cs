@@ -42,7 +42,7 @@ public class PlatformSpawner : MonoBehaviour
             if(Time.time >= nextTimeToSpawn)
             {
                 Vector3 yeniPlatformPos = new Vector3(0, 0, 100);
-                GameObject platform = Instantiate(platformObj, yeniPlatformPos, Quaternion.identity);
+                Instantiate(platformObj, yeniPlatformPos, Quaternion.identity);
                 currentSpawnSayi++;
                 nextTimeToSpawn = Time.time + 1 / spawnRate;
             }
