@@ -5,9 +5,9 @@ using UnityEngine.SceneManagement;
 using Xunit;
 using static UnityEngine.Object;
 
-public class JobTests
+public class GameTests
 {
-    public JobTests()
+    public GameTests()
     {
         PlayerPrefs.path = Path.GetTempFileName();
         Engine.Reset();
